@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections;
+
+public class LoadLevelLoading : MonoBehaviour
+{
+	public string levelToLoad;
+
+	IEnumerator Load(){
+	    yield return new WaitForSeconds(1);
+	    Application.LoadLevel("sungai kota");
+	}	
+	
+	/// <summary>
+	/// Starts another coroutine every frame; each one waits a second, then loads the scene.
+	/// </summary>
+	void Update () {
+		StartCoroutine(Load());
+	}
+}
