@@ -89,7 +89,7 @@ namespace UnityEngine {
 		}
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T GetComponentInChildren<T>() =>
-			GetComponent<T>() ?? Player.scene.Where(g => g.transform.parent == transform).Select(g => g.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
+			GetComponent<T>() ?? transform.children.Select(g => g.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 	}
 
 	public class Component : Object {
@@ -108,7 +108,8 @@ namespace UnityEngine {
 		Vector3 origin => parent?.position ?? Vector3.zero;
 		public Vector3 position { get => origin + local; set => local = value - origin; }
 		public void Translate(float x, float y, float z) => local += new Vector3(x, y, z);
-		public Transform FindChild(string name) => Player.scene.Find(g => g.transform.parent == this && g.name == name)?.transform;
+		internal IEnumerable<GameObject> children => Player.scene.Where(g => g.transform.parent == this);
+		public Transform FindChild(string name) => children.FirstOrDefault(g => g.name == name)?.transform;
 	}
 
 	public class MonoBehaviour : Component {
