@@ -19,7 +19,7 @@ public static class Program {
 			menu.ToggleButton = new GameMenu.CToggleButton { Width = 40, Height = 40 };
 			menu.MenuButton = new[] { Button("Main", -50, "loading"), Button("Keluar", 10, "quit") };
 		};
-		levels["loading"] = () => new GameObject("loading").AddComponent<LoadLevelLoading>();
+		levels["loading"] = () => new GameObject("loading").AddComponent<LoadLevelLoading>().levelToLoad = "sungai kota";
 		levels["ulang"] = () => new GameObject("ulang").AddComponent<reload>();
 		levels["sungai kota"] = River;
 	}

@@ -7,7 +7,7 @@ public class LoadLevelLoading : MonoBehaviour
 
 	IEnumerator Load(){
 	    yield return new WaitForSeconds(1);
-	    Application.LoadLevel("sungai kota");
+	    Application.LoadLevel(levelToLoad);
 	}	
 	
 	/// <summary>

@@ -4,8 +4,7 @@ public class skore : MonoBehaviour {
 	
 	public int TargetGoal = 30;
 	/// <summary>
-	/// Static scores are shared across scenes and are never reset here, so they carry over on
-	/// reload.
+	/// Static scores are shared across scenes; Start resets them for each new game.
 	/// </summary>
 	public static int SkorSukses;
 	public static int SkorGagal;
@@ -16,12 +15,12 @@ public class skore : MonoBehaviour {
 	
 	void Start () {
 		maxEnemy = TargetGoal + maxGagal;
+		SkorSukses = SkorGagal = 0;
+		menang = gagal = false;
 	}
 	
 	void Update () {
-		// Equal to SkorSukses + 2*SkorGagal >= TargetGoal + maxGagal; with 30 and 10, 20 catches
-		// and 5 misses win.
-		if (SkorSukses >= TargetGoal - SkorGagal + (maxGagal - SkorGagal)
+		if (SkorSukses >= TargetGoal
 			&& !gagal)
 		{
 			menang = true;

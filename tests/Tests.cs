@@ -5,8 +5,7 @@ public class Tests {
 
 	public Tests() {
 		Program.AddLevels();
-		skore.SkorSukses = skore.SkorGagal = 0;
-		skore.menang = skore.gagal = Application.quit = false;
+		Application.quit = false;
 	}
 
 	// Plays a typed line; tells the level after it.
@@ -126,15 +125,18 @@ public class Tests {
 
 	[Fact]
 	public void ScoreShowsWinAndLossAndEscapeQuits() {
-		skore.SkorSukses = 30;
-		skore.SkorGagal = 5;
 		River();
-		Assert.Equal(new[] { "sukses(30) - Gagal(5) = Skor 25/40", "SUKSES" }, GUI.drawn.GetRange(2, 2));
-		skore.menang = false;
-		skore.SkorSukses = 0;
-		skore.SkorGagal = 10;
+		skore.SkorSukses = 25;
+		skore.SkorGagal = 8;
+		Play("1");
+		Assert.False(skore.menang);
+		skore.SkorSukses = 30;
+		Play("1");
+		Assert.Equal(new[] { "sukses(30) - Gagal(8) = Skor 22/40", "SUKSES" }, GUI.drawn.GetRange(2, 2));
+		Play("2", "ulang");
+		skore.SkorGagal += 10;
 		Play("esc");
-		Assert.Equal("GAGAL", GUI.drawn[3]);
+		Assert.Equal(new[] { "sukses(0) - Gagal(10) = Skor -10/40", "GAGAL" }, GUI.drawn.GetRange(2, 2));
 		Assert.True(Application.quit);
 	}
 
