@@ -34,12 +34,12 @@ public class skore : MonoBehaviour {
 		// Failure is set from OnGUI, so it only happens while the GUI is drawn.
 		if(SkorGagal >= maxGagal && !menang)
 		{
-			GUI.ModalWindow(0, new Rect(new Rect(170, 200, 250, 60)), DoMyWindow, "GAGAL");
+			GUI.ModalWindow(0, new Rect(170, 200, 250, 60), DoMyWindow, "GAGAL");
 			gagal = true;
 		}
 		if(menang)
 		{
-			GUI.ModalWindow(1, new Rect(new Rect(170, 200, 250, 60)), DoMyWindow, "SUKSES");
+			GUI.ModalWindow(1, new Rect(170, 200, 250, 60), DoMyWindow, "SUKSES");
 		}
 	}
 	void DoMyWindow(int windowID) {

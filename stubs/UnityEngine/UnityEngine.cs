@@ -20,9 +20,7 @@ namespace UnityEngine {
 		public static Quaternion identity;
 	}
 
-	public record struct Rect(float x, float y, float width, float height) {
-		public Rect(Rect source) : this(source.x, source.y, source.width, source.height) { }
-	}
+	public record struct Rect(float x, float y, float width, float height);
 
 	public enum KeyCode { Escape }
 
